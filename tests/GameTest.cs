@@ -22,6 +22,9 @@ public abstract class GameTest : IDisposable
         Console.SetOut(output);
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
+        Player.Axis("Horizontal", 0);
+        Player.Axis("Vertical", 0);
+        Player.Mouse(false);
         Load("MainMenu");
     }
 

@@ -109,9 +109,10 @@ public class WinStats : MonoBehaviour {
 			totalCost += (fd.fishWeight * fishesDesk.fishes[fd.fishIndex].price);
 		}
 
-		// Starts on the newest fish; with an empty list this passes -1, which setObj returns on
-		// before indexing.
-		setObj(fishStat.Count - 1);
+		// Starts on the newest fish, so browsing steps from it; with an empty list this is -1,
+		// which setObj returns on before indexing.
+		curObj = fishStat.Count - 1;
+		setObj(curObj);
 	}
 
 	

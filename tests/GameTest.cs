@@ -28,7 +28,7 @@ public abstract class GameTest : IDisposable
         Load("MainMenu");
     }
 
-    public void Dispose() => Console.SetOut(console);
+    public virtual void Dispose() => Console.SetOut(console);
 
     /// <summary>Loads the scene and runs its first two frames (build and Awake, then Start).</summary>
     protected static void Load(string scene)
@@ -45,5 +45,11 @@ public abstract class GameTest : IDisposable
         return lines;
     }
 
-    protected static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
+    /// <summary>The text of an active object, by its name or by its parent's name and a path below it.</summary>
+    protected static string TextOf(string path)
+    {
+        string[] parts = path.Split('/', 2);
+        Transform t = GameObject.Find(parts[0]).transform;
+        return (parts.Length > 1 ? t.Find(parts[1]) : t).GetComponent<Text>().text;
+    }
 }

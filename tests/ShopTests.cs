@@ -5,8 +5,6 @@ using Xunit;
 
 public class ShopTests : IslandTest
 {
-    static string Shown(string window, string child) => GameObject.Find(window).transform.Find(child).GetComponent<Text>().text;
-
     [Fact]
     public void TheBoatShopBrowsesRoundAndSelectsAnOwnedBoat()
     {
@@ -15,15 +13,15 @@ public class ShopTests : IslandTest
         Play();
         Player.Choose("Menu", 0);
         Assert.Equal(7, GameObject.Find("Menu").GetComponent<Dropdown>().value);
-        Assert.Equal("Boat 3", Shown("WinBoats", "TextName"));
-        Assert.StartsWith("Specification\n\nBoat speed\n60", Shown("WinBoats", "TextSpec"));
+        Assert.Equal("Boat 3", TextOf("WinBoats/TextName"));
+        Assert.StartsWith("Specification\n\nBoat speed\n60", TextOf("WinBoats/TextSpec"));
         Player.Click("BNext");
-        Assert.Equal("Boat 1", Shown("WinBoats", "TextName"));
+        Assert.Equal("Boat 1", TextOf("WinBoats/TextName"));
         Player.Click("BPrev");
         Player.Click("BPrev");
-        Assert.Equal("Boat 2", Shown("WinBoats", "TextName"));
-        Assert.Equal("Price 20990.00", Shown("WinBoats", "TextPrice"));
-        Assert.Equal("Click to buy", Shown("WinBoats", "Viewer/BSelect/Text"));
+        Assert.Equal("Boat 2", TextOf("WinBoats/TextName"));
+        Assert.Equal("Price 20990.00", TextOf("WinBoats/TextPrice"));
+        Assert.Equal("Click to buy", TextOf("WinBoats/Viewer/BSelect/Text"));
 
         Player.Drag("CursorGui", 480, 150);
         Assert.False(Rod.fishingState);
@@ -48,15 +46,15 @@ public class ShopTests : IslandTest
         Play();
         Player.Choose("Menu", 1);
         Player.Click("BPrev");
-        Assert.Equal("Rod 3", Shown("WinRods", "TextName"));
+        Assert.Equal("Rod 3", TextOf("WinRods/TextName"));
         Player.Click("BSelect");
         Assert.NotNull(GameObject.Find("Rod 3"));
         Assert.Equal(100, Rod.maxTension);
 
         Player.Choose("Menu", 2);
         Player.Click("BPrev");
-        Assert.Equal("Lure 21", Shown("WinLures", "TextName"));
-        Assert.Equal("For fishing\n\nDolphin\nOpah\nTuna", Shown("WinLures", "TextSpec"));
+        Assert.Equal("Lure 21", TextOf("WinLures/TextName"));
+        Assert.Equal("For fishing\n\nDolphin\nOpah\nTuna", TextOf("WinLures/TextSpec"));
         Player.Click("BSelect");
         Assert.Null(GameObject.Find("WinLures"));
         Assert.Equal(new LuresDesk().lures[20].specification, Rod.bait.GetComponent<BaitSet>().forFish);
@@ -72,14 +70,14 @@ public class ShopTests : IslandTest
         Player.Choose("Menu", 1);
         Player.Click("BNext");
         Player.Click("BSelect");
-        Assert.Equal("5000.00", Shown("WinBuy", "TextTotalCost"));
-        Assert.Equal("2200.00", Shown("WinBuy", "TextPrice"));
+        Assert.Equal("5000.00", TextOf("WinBuy/TextTotalCost"));
+        Assert.Equal("2200.00", TextOf("WinBuy/TextPrice"));
         Player.Click("BBuy");
         Assert.Null(GameObject.Find("WinBuy"));
         Assert.Equal(2800, PlayerPrefs.GetFloat("Cost"));
         Assert.Equal("Total cost 2800.00", TextOf("TextCost"));
         Assert.Equal(1, PlayerPrefs.GetInt("Rod1"));
-        Assert.Equal("Click to select", Shown("WinRods", "Viewer/BSelect/Text"));
+        Assert.Equal("Click to select", TextOf("WinRods/Viewer/BSelect/Text"));
     }
 
     [Fact]
@@ -112,7 +110,7 @@ public class ShopTests : IslandTest
         Printed();
         Player.Click("BGetAd");
         Assert.Contains("ad: shown", Printed());
-        Assert.Equal("Click to select", Shown("WinBoats", "Viewer/BSelect/Text"));
+        Assert.Equal("Click to select", TextOf("WinBoats/Viewer/BSelect/Text"));
         Player.Wait(0.02f);
         Player.Click("BSelect");
         Assert.NotNull(GameObject.Find("Boat 2"));
@@ -127,7 +125,7 @@ public class ShopTests : IslandTest
     {
         Play();
         Player.Choose("Menu", 4);
-        Assert.Equal("No stats in current time", Shown("WinStats", "Viewer/BSelect/Text"));
+        Assert.Equal("No stats in current time", TextOf("WinStats/Viewer/BSelect/Text"));
         Assert.False(Player.Click("BSelect"));
         Player.Click("BExit");
 
@@ -136,18 +134,18 @@ public class ShopTests : IslandTest
         FishesDesk desk = new FishesDesk();
         float cost = 15 * desk.fishes[0].price + 40 * desk.fishes[13].price;
         Player.Choose("Menu", 4);
-        Assert.Equal("Tuna", Shown("WinStats", "TextName"));
-        string spec = Shown("WinStats", "TextSpec");
+        Assert.Equal("Tuna", TextOf("WinStats/TextName"));
+        string spec = TextOf("WinStats/TextSpec");
         Assert.Contains("Fish weight\n40.00", spec);
         Assert.EndsWith("Session fishes\n2\nSession weight\n55.00\nSession cost\n" + cost.ToString("0.00"), spec);
-        Assert.Equal("Cost " + (40 * desk.fishes[13].price).ToString("0.00"), Shown("WinStats", "TextPrice"));
+        Assert.Equal("Cost " + (40 * desk.fishes[13].price).ToString("0.00"), TextOf("WinStats/TextPrice"));
         Player.Click("BPrev");
-        Assert.Equal("Amberjack", Shown("WinStats", "TextName"));
+        Assert.Equal("Amberjack", TextOf("WinStats/TextName"));
         Player.Click("BPrev");
-        Assert.Equal("Tuna", Shown("WinStats", "TextName"));
+        Assert.Equal("Tuna", TextOf("WinStats/TextName"));
         Player.Click("BNext");
-        Assert.Equal("Amberjack", Shown("WinStats", "TextName"));
-        Assert.Equal("Click to submit stat", Shown("WinStats", "Viewer/BSelect/Text"));
+        Assert.Equal("Amberjack", TextOf("WinStats/TextName"));
+        Assert.Equal("Click to submit stat", TextOf("WinStats/Viewer/BSelect/Text"));
     }
 
     [Fact]

@@ -85,21 +85,16 @@ namespace UnityEngine
 
         // ---- the frame ----
 
-        internal static void Frame()
+        /// <summary>
+        /// One frame; the player's input acts after the pending Starts, as a UI event would, and
+        /// what it opens starts in the same frame.
+        /// </summary>
+        internal static void Frame(System.Action input = null)
         {
             frame++;
-            bool startedOne = true;
-            while (startedOne)
-            {
-                startedOne = false;
-                foreach (MonoBehaviour mb in Scripts())
-                    if (!mb.started && Live(mb))
-                    {
-                        mb.started = true;
-                        startedOne = true;
-                        Call(mb, "Start");
-                    }
-            }
+            RunStarts();
+            input?.Invoke();
+            RunStarts();
             if (Time.timeScale > 0)
             {
                 foreach (MonoBehaviour mb in Scripts())
@@ -127,6 +122,22 @@ namespace UnityEngine
             Input.EndFrame();
             if (pendingScene != null)
                 LoadPendingScene();
+        }
+
+        static void RunStarts()
+        {
+            bool startedOne = true;
+            while (startedOne)
+            {
+                startedOne = false;
+                foreach (MonoBehaviour mb in Scripts())
+                    if (!mb.started && Live(mb))
+                    {
+                        mb.started = true;
+                        startedOne = true;
+                        Call(mb, "Start");
+                    }
+            }
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)

@@ -76,55 +76,69 @@ namespace UnityEngine
 
         public static bool Click(string path)
         {
-            Button button = Control<Button>(path);
-            button?.onClick.Invoke();
-            Engine.Frame();
+            Button button = null;
+            Engine.Frame(() =>
+            {
+                button = Control<Button>(path);
+                button?.onClick.Invoke();
+            });
             return button != null;
         }
 
         public static bool Choose(string path, int value)
         {
-            Dropdown dropdown = Control<Dropdown>(path);
-            if (dropdown != null)
-                dropdown.value = value;
-            Engine.Frame();
+            Dropdown dropdown = null;
+            Engine.Frame(() =>
+            {
+                dropdown = Control<Dropdown>(path);
+                if (dropdown != null)
+                    dropdown.value = value;
+            });
             return dropdown != null;
         }
 
         /// <summary>Sets a Text as an input field would.</summary>
-        public static void Type(string path, string text)
+        public static void Type(string path, string text) => Engine.Frame(() =>
         {
             Text field = Find(path)?.GetComponent<Text>();
             if (field != null)
                 field.text = text;
-            Engine.Frame();
-        }
+        });
 
         /// <summary>Pointer down on the object, moved to the screen point over five frames, released.</summary>
         public static bool Drag(string path, float x, float y)
         {
-            GameObject go = Find(path);
-            if (go == null || !go.activeInHierarchy)
+            GameObject go = null;
+            var e = new PointerEventData();
+            Engine.Frame(() =>
             {
-                Engine.Print("refused: " + path);
+                go = Find(path);
+                if (go == null || !go.activeInHierarchy)
+                {
+                    go = null;
+                    Engine.Print("refused: " + path);
+                    return;
+                }
+                e.position = go.transform.position;
+                foreach (IPointerDownHandler h in go.components.OfType<IPointerDownHandler>().ToList())
+                    h.OnPointerDown(e);
+            });
+            if (go == null)
                 return false;
-            }
-            Vector2 from = go.transform.position;
-            var e = new PointerEventData { position = from };
-            foreach (IPointerDownHandler h in go.components.OfType<IPointerDownHandler>().ToList())
-                h.OnPointerDown(e);
-            Engine.Frame();
+            Vector2 from = e.position;
             for (int i = 1; i <= 5; i++)
+                Engine.Frame(() =>
+                {
+                    e.position = new Vector2(from.x + (x - from.x) * i / 5, from.y + (y - from.y) * i / 5);
+                    Input.mousePosition = e.position;
+                    foreach (IDragHandler h in go.components.OfType<IDragHandler>().ToList())
+                        h.OnDrag(e);
+                });
+            Engine.Frame(() =>
             {
-                e.position = new Vector2(from.x + (x - from.x) * i / 5, from.y + (y - from.y) * i / 5);
-                Input.mousePosition = e.position;
-                foreach (IDragHandler h in go.components.OfType<IDragHandler>().ToList())
-                    h.OnDrag(e);
-                Engine.Frame();
-            }
-            foreach (IPointerUpHandler h in go.components.OfType<IPointerUpHandler>().ToList())
-                h.OnPointerUp(e);
-            Engine.Frame();
+                foreach (IPointerUpHandler h in go.components.OfType<IPointerUpHandler>().ToList())
+                    h.OnPointerUp(e);
+            });
             return true;
         }
 

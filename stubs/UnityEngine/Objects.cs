@@ -93,6 +93,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() => owner.GetComponent<T>();
 
+        /// <summary>This object's or a child's, depth first; plainly, inactive children are searched too.</summary>
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
         public T[] GetComponentsInChildren<T>()

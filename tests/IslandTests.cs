@@ -129,7 +129,7 @@ public class IslandTests : IslandTest
     public void AFishWhoseTypeTheLureDoesNotListLeavesTheBait()
     {
         Play();
-        FishSet fish = CastToFish("Marlin");
+        CastToFish("Marlin");
         Assert.False(WaitFor(() => Rod.fishCaught, 5));
     }
 

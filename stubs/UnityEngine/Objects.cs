@@ -14,11 +14,8 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Engine.Destroy(obj);
         public static T Instantiate<T>(T original) where T : Object => (T)(Object)Engine.Instantiate(original as GameObject, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            GameObject copy = Engine.Instantiate(original as GameObject, (position, rotation));
-            return (T)(Object)copy;
-        }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
+            (T)(Object)Engine.Instantiate(original as GameObject, (position, rotation));
 
         // A destroyed object compares equal to null and tests false.
         public static bool operator ==(Object a, Object b)

@@ -513,6 +513,7 @@ public class FishSet : MonoBehaviour {
                 rod.bait.GetComponent<SphereCollider> ().enabled = true;
             }
             rod.fishCaught = false;
+            caught = false;
         }
     }
 

@@ -140,12 +140,11 @@ public class IslandTests : IslandTest
         scene.fishSlipDistance = 1000;
         FishSet fish = CastToFish("Snapper");
         Assert.True(WaitFor(() => Rod.fishCaught, 5));
+        fish.GetComponent<Rigidbody>().mass = 40;
         Player.Mouse(true);
-        Rod.reelPower = Rod.maxTension;
-        Player.Wait(0.02f);
+        Assert.True(WaitFor(() => fish.fishFail, 20));
         Player.Mouse(false);
         Assert.False(Rod.fishCaught);
-        Assert.True(fish.fishFail);
         Player.Wait(29.5f);
         Assert.True(fish.fishFail);
         Player.Wait(1);
@@ -158,9 +157,11 @@ public class IslandTests : IslandTest
         Play();
         FishSet fish = CastToFish("Snapper");
         Assert.True(WaitFor(() => Rod.fishCaught, 5));
+        fish.GetComponent<Rigidbody>().mass = 10;
         float size = fish.fishSize, weight = fish.fishWeight, cost = fish.fishCost;
         Player.Mouse(true);
-        Assert.True(WaitFor(() => Rod.baitDistance < 2.7f + (1 - size) / 2, 20));
+        Assert.True(WaitFor(() => Rod.baitDistance < 2.7f + (1 - size) / 2, 60));
+        Assert.True(Vector3.Distance(fish.transform.position, Rod.baitTarget.position) < 3);
         Player.Wait(5 + size - 0.2f);
         Assert.Empty(scene.fishStat);
         Assert.True(WaitFor(() => scene.fishStat.Count == 1, 0.4f));
@@ -177,6 +178,19 @@ public class IslandTests : IslandTest
         Assert.Single(Fishes());
         Assert.NotNull(GameObject.Find("CursorGui"));
         Assert.False(Rod.fishCaught);
+    }
+
+    [Fact]
+    public void AHookedFishSwitchedOffAndOnAgainBitesAgain()
+    {
+        Play();
+        CastToFish("Snapper");
+        Assert.True(WaitFor(() => Rod.fishCaught, 5));
+        scene.fishSlipDistance = 1;
+        Player.Wait(0.02f);
+        Assert.False(Rod.fishCaught);
+        scene.fishSlipDistance = 30;
+        Assert.True(WaitFor(() => Rod.fishCaught, 1));
     }
 
     [Fact]

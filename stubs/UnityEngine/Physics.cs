@@ -1,5 +1,6 @@
 // Stand-in for Unity: plain physics. Bodies with gravity and drag, static axis-aligned boxes that
-// push bodies out, triggers, the layer matrix, wheels that ride on boxes, raycasts and the camera ray.
+// push bodies out, triggers, the layer matrix, wheels that ride on boxes, joints that hold two bodies
+// together, raycasts and the camera ray.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -200,6 +201,24 @@ namespace UnityEngine
     public class Joint : Component
     {
         public Rigidbody connectedBody;
+
+        /// <summary>
+        /// Both bodies take the mass-weighted mean of their positions and velocities; a kinematic
+        /// body stays put and the other comes to it; a body of mass 0 follows the other.
+        /// </summary>
+        internal void Hold()
+        {
+            Rigidbody body = GetComponent<Rigidbody>();
+            float share = body.isKinematic ? 1 : connectedBody.isKinematic ? 0 : body.mass / (body.mass + connectedBody.mass);
+            Vector3 position = body.transform.position * share + connectedBody.transform.position * (1 - share);
+            Vector3 velocity = body.velocity * share + connectedBody.velocity * (1 - share);
+            foreach (Rigidbody held in new[] { body, connectedBody })
+                if (!held.isKinematic)
+                {
+                    held.transform.position = position;
+                    held.velocity = velocity;
+                }
+        }
     }
 
     public class FixedJoint : Joint
@@ -263,15 +282,19 @@ namespace UnityEngine
         internal static bool Collide(int layer1, int layer2) =>
             !ignored.Contains((System.Math.Min(layer1, layer2), System.Math.Max(layer1, layer2)));
 
-        static IEnumerable<Collider> Colliders() => Engine.objects.Where(o => o.activeInHierarchy)
-            .SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+        static List<T> OnActiveObjects<T>() => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
+
+        static IEnumerable<Collider> Colliders() => OnActiveObjects<Collider>().Where(c => c.enabled).ToList();
 
         internal static void Step(float dt)
         {
             List<BoxCollider> statics = Colliders().OfType<BoxCollider>().Where(c => c.GetComponentInParent<Rigidbody>() == null).ToList();
-            foreach (Rigidbody body in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
+            foreach (Rigidbody body in OnActiveObjects<Rigidbody>())
                 if (!body.destroyed)
                     body.Step(dt, statics);
+            foreach (Joint joint in OnActiveObjects<Joint>())
+                if (joint.connectedBody && joint.connectedBody.gameObject.activeInHierarchy)
+                    joint.Hold();
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) =>

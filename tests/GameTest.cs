@@ -14,6 +14,9 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : IDisposable
 {
+    /// <summary>The game's English title, from its own table.</summary>
+    protected static readonly string Title = new GameLocal().lang[0].mainMenu[0];
+
     readonly TextWriter console = Console.Out;
     readonly StringWriter output = new StringWriter();
 

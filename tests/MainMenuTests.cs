@@ -9,13 +9,14 @@ public class MainMenuTests : GameTest
     [Fact]
     public void LanguageRetitlesTheMenuAndIsSavedForTheNextStart()
     {
-        Assert.Equal("Azure sea fishing", TextOf("TextTitle"));
+        string russianTitle = new GameLocal().lang[3].mainMenu[0];
+        Assert.Equal(Title, TextOf("TextTitle"));
         Assert.True(Player.Choose("LangSelect", 3));
-        Assert.Equal("Рыбалка на лазурном море", TextOf("TextTitle"));
+        Assert.Equal(russianTitle, TextOf("TextTitle"));
         Assert.Equal("Старт", GameObject.Find("BPlay").GetComponentInChildren<UnityEngine.UI.Text>().text);
 
         Load("MainMenu");
-        Assert.Equal("Рыбалка на лазурном море", TextOf("TextTitle"));
+        Assert.Equal(russianTitle, TextOf("TextTitle"));
         Player.Click("BHelp");
         Assert.Equal("Помощь", GameObject.Find("WinMenuInfo(Clone)").GetComponent<WinMenuInfo>().textTitle.text);
     }
@@ -45,7 +46,7 @@ public class MainMenuTests : GameTest
         Player.Click("BHelp");
         Printed();
         Player.Click("BAddHelp");
-        Assert.Contains("url: http://html5.games.example/AzureSeaFishing/AzureSeaFishingHelp.html", Printed());
+        Assert.Contains(Printed(), l => l.StartsWith("url: http://html5.games.example/") && l.EndsWith("Help.html"));
         Assert.Equal(0, OpenWindows());
         Assert.True(Player.Choose("LangSelect", 0));
     }

@@ -31,6 +31,8 @@ public class ScoresTests : IslandTest
         Player.Wait(0.04f);
     }
 
+    static readonly string ScoresPage = "url: http://highscores.gamesite.example/hiscores.php?sendGame=" + Title + "&myState=readHtml";
+
     static string[] Column(Text text) => text.text.Split('\n', System.StringSplitOptions.RemoveEmptyEntries);
 
     [Fact]
@@ -47,7 +49,7 @@ public class ScoresTests : IslandTest
         Assert.Equal(10, Column(win.textScore).Length);
         Printed();
         Player.Click("BOk");
-        Assert.Contains("url: http://highscores.gamesite.example/hiscores.php?sendGame=Azure sea fishing&myState=readHtml", Printed());
+        Assert.Contains(ScoresPage, Printed());
         Assert.Null(GameObject.Find("Canvas").GetComponentInChildren<WinMenuInfo>());
     }
 
@@ -86,7 +88,7 @@ public class ScoresTests : IslandTest
         Assert.True(Rod.winEnable);
         Printed();
         Player.Click("BAllScores");
-        Assert.Contains("url: http://highscores.gamesite.example/hiscores.php?sendGame=Azure sea fishing&myState=readHtml", Printed());
+        Assert.Contains(ScoresPage, Printed());
         Assert.Null(GameObject.Find("WinScores"));
         Assert.False(Rod.winEnable);
     }

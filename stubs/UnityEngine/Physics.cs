@@ -192,7 +192,7 @@ namespace UnityEngine
 
     public class WheelCollider : Collider
     {
-        public float radius, motorTorque, brakeTorque, steerAngle;
+        public float radius = 0.5f, motorTorque, brakeTorque, steerAngle;
         public JointSpring suspensionSpring;
 
         public float rpm { get; internal set; }

@@ -191,9 +191,10 @@ public class RodSet : MonoBehaviour
         demoBaitRigidbody.sleepThreshold = 0;
         MeshCollider collider = baitDemo.AddComponent<MeshCollider>();
         collider.convex = true;
-        // A new hinge is added on every lure change, so earlier hinges stay on the bait with a
-        // destroyed connected body.
-        HingeJoint joint = bait.gameObject.AddComponent<HingeJoint>();
+        // The bait keeps one hinge, which each lure change joins to the new demo lure.
+        HingeJoint joint = bait.GetComponent<HingeJoint>();
+        if (joint == null)
+            joint = bait.gameObject.AddComponent<HingeJoint>();
         joint.connectedBody = baitDemo.GetComponent<Rigidbody>();
         sControl.gameUI.SetLurePoint();
     }
@@ -422,7 +423,8 @@ public class RodSet : MonoBehaviour
             }
             if (currentDistance < oldDistance)
             {
-                rodSound.Play();
+                if (!rodSound.isPlaying)
+                    rodSound.Play();
             }
             else
             {

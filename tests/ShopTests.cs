@@ -60,6 +60,7 @@ public class ShopTests : IslandTest
         Assert.Equal(new LuresDesk().lures[20].specification, Rod.bait.GetComponent<BaitSet>().forFish);
         Assert.Equal(20, PlayerPrefs.GetInt("Lure"));
         Assert.Single(GameObject.Find("SonarMarkers").GetComponentsInChildren<Image>(), i => i.name == "LurePoint(Clone)");
+        Assert.Single(Rod.bait.GetComponentsInChildren<HingeJoint>());
     }
 
     [Fact]

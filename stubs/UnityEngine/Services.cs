@@ -153,6 +153,8 @@ namespace UnityEngine
             playing = loop;
         }
 
+        public bool isPlaying => playing;
+
         public void Stop() => playing = false;
     }
 

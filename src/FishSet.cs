@@ -362,7 +362,7 @@ public class FishSet : MonoBehaviour {
             if (rFish.drag > 0) {
                 // Above the surface drag falls faster the higher the fish is, so it drops back
                 // quickly; below it, drag rises by 1 per step up to buoyancy, which slows sinking.
-                rFish.drag -= 1 + myTransform.position.y;
+                rFish.drag = Mathf.Max (0, rFish.drag - (1 + myTransform.position.y));
             }
         } else {
             if (rFish.drag < buoyancy) {

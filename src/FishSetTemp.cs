@@ -59,7 +59,7 @@ public class FishSetTemp : MonoBehaviour {
     void Buoyancy () {
         if (transform.position.y > 0) {
             if (rFish.drag > 0) {
-                rFish.drag -= 1 + transform.position.y;
+                rFish.drag = Mathf.Max (0, rFish.drag - (1 + transform.position.y));
             }
         } else {
             if (rFish.drag < buoyancy) {

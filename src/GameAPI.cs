@@ -74,7 +74,7 @@ public class GameAPI : MonoBehaviour
 		form.AddField("sendGame", gameName);
 		form.AddField("sendName", player);
 		// Score is sent with two decimals, e.g. 12.5 becomes "12.50".
-		form.AddField("sendScores", data.ToString("0.00"));
+		form.AddField("sendScores", data.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 		form.AddField("myState", "write");
 		WWW www = new WWW(scoresUrl, form);
 		StartCoroutine(WaitForSubmitScores(www));	
@@ -89,7 +89,7 @@ public class GameAPI : MonoBehaviour
 	}
 	public void Net_GoScoresSite()
 	{
-		Net_GoUrl(scoresUrl + "?sendGame=" + gameName + "&myState=readHtml");
+		Net_GoUrl(scoresUrl + "?sendGame=" + System.Uri.EscapeDataString(gameName) + "&myState=readHtml");
 	}
 	
 	/// <summary>

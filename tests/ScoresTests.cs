@@ -31,7 +31,7 @@ public class ScoresTests : IslandTest
         Player.Wait(0.04f);
     }
 
-    static readonly string ScoresPage = "url: http://highscores.gamesite.example/hiscores.php?sendGame=" + Title + "&myState=readHtml";
+    static readonly string ScoresPage = "url: http://highscores.gamesite.example/hiscores.php?sendGame=" + System.Uri.EscapeDataString(Title) + "&myState=readHtml";
 
     static string[] Column(Text text) => text.text.Split('\n', System.StringSplitOptions.RemoveEmptyEntries);
 

@@ -192,6 +192,7 @@ namespace UnityEngine
         public const float PI = (float)System.Math.PI;
         public static float Round(float f) => (float)System.Math.Round(f);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+        public static float Max(float a, float b) => System.Math.Max(a, b);
     }
 
     /// <summary>System.Random behind Unity's Range, seeded the same on every run so runs repeat.</summary>

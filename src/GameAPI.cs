@@ -142,7 +142,7 @@ public class GameAPI : MonoBehaviour
 	{
 		PlayerPrefs.SetFloat(key, data);
 	}
-	public void Data_Сlear(string key)
+	public void Data_Clear(string key)
 	{
 		// An empty key wipes every saved value, including the language choice.
 		if (key != string.Empty)

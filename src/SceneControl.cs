@@ -66,7 +66,7 @@ public class SceneControl : MonoBehaviour
         {
             gameApi.Ad_MobileShow();
 
-            gameApi.Data_Сlear("PlaceStartCount");
+            gameApi.Data_Clear("PlaceStartCount");
         }
         else
         {

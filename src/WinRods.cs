@@ -105,16 +105,16 @@ public class WinRods : MonoBehaviour {
 		}
 
 		float currentPrice = rodsDesk.rods[indexOfRod].price;
-		string spr = rodsDesk.rods[indexOfRod].demoModel;
-		string stex1 = langDescription + "\n\n" + rodsDesk.rods[indexOfRod].description;
-		string stex2 = langSpecification + "\n\n" + langRodPower + "\n" + rodsDesk.rods[indexOfRod].reelPower + "\n\n" + langMaxTension + "\n" + rodsDesk.rods[indexOfRod].maxTension;
-		string sname = rodsDesk.rods[indexOfRod].name;
-		string sprice = langPrice + " " + currentPrice.ToString("0.00");
+		string demoModel = rodsDesk.rods[indexOfRod].demoModel;
+		string description = langDescription + "\n\n" + rodsDesk.rods[indexOfRod].description;
+		string specification = langSpecification + "\n\n" + langRodPower + "\n" + rodsDesk.rods[indexOfRod].reelPower + "\n\n" + langMaxTension + "\n" + rodsDesk.rods[indexOfRod].maxTension;
+		string name = rodsDesk.rods[indexOfRod].name;
+		string price = langPrice + " " + currentPrice.ToString("0.00");
 
-		textDesk.text = stex1;
-		textSpec.text = stex2;
-		textName.text = sname;
-		textPrice.text = sprice;
+		textDesk.text = description;
+		textSpec.text = specification;
+		textName.text = name;
+		textPrice.text = price;
 
 		// Cleared first so each rod shown leaves exactly one select or buy handler on the button.
 		bSelect.onClick.RemoveAllListeners();
@@ -137,7 +137,7 @@ public class WinRods : MonoBehaviour {
 		}
 
 		// The previous preview was destroyed above, so only one model sits in the demo box.
-		demoObj = Instantiate(Resources.Load(spr)) as GameObject;
+		demoObj = Instantiate(Resources.Load(demoModel)) as GameObject;
 		demoObj.transform.position = new Vector3(0f, -1.65f, 0f);
 		demoObj.transform.SetParent(demoBox.transform, false);
 
@@ -162,7 +162,7 @@ public class WinRods : MonoBehaviour {
 		GameObject win = Instantiate(Resources.Load("Gui/WinBuy")) as GameObject;
 		win.transform.SetParent(transform, false);
 		win.name = "WinBuy";
-		WinBuy winBuy = win.AddComponent<WinBuy>() as WinBuy;
+		WinBuy winBuy = win.AddComponent<WinBuy>();
 		winBuy.InitView(objIndex, type, price);
 		sControl.gameApi.Sound_Play("Sound/sClick");
 	}

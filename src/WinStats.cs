@@ -138,21 +138,21 @@ public class WinStats : MonoBehaviour {
 			Destroy(demoObj);
 		}
 
-		string spr = fishesDesk.fishes[fishStat[indexOfFish].fishIndex].demoModel;
-		string stext1 = langDescription + "\n\n" + fishesDesk.fishes[fishStat[indexOfFish].fishIndex].description;
-		string stext2 = langCurrentFish + "\n\n" +
+		string demoModel = fishesDesk.fishes[fishStat[indexOfFish].fishIndex].demoModel;
+		string description = langDescription + "\n\n" + fishesDesk.fishes[fishStat[indexOfFish].fishIndex].description;
+		string specification = langCurrentFish + "\n\n" +
 			langFishWeight + "\n" + fishStat[indexOfFish].fishWeight.ToString("0.00") + "\n\n\n" +
 			langSessionFishes + "\n" + fishStat.Count + "\n" +
 			langSessionWeight + "\n" + totalWeight.ToString("0.00") + "\n" +
 			langSessionCost + "\n" + totalCost.ToString("0.00");
-		string stext3 = fishesDesk.fishes[fishStat[indexOfFish].fishIndex].name;
-		string stext4 = langCost + " " + (fishStat[indexOfFish].fishWeight * fishesDesk.fishes[fishStat[indexOfFish].fishIndex].price).ToString("0.00");
-		textDesk.text = stext1;
-		textSpec.text = stext2;
-		textName.text = stext3;
-		textPrice.text = stext4;
+		string name = fishesDesk.fishes[fishStat[indexOfFish].fishIndex].name;
+		string cost = langCost + " " + (fishStat[indexOfFish].fishWeight * fishesDesk.fishes[fishStat[indexOfFish].fishIndex].price).ToString("0.00");
+		textDesk.text = description;
+		textSpec.text = specification;
+		textName.text = name;
+		textPrice.text = cost;
 
-		demoObj = Instantiate(Resources.Load(spr)) as GameObject;
+		demoObj = Instantiate(Resources.Load(demoModel)) as GameObject;
 		demoObj.transform.position = new Vector3(0f, -0.35f, 0f);
 		// Scaled by the caught fish's own size so the preview matches that catch.
 		demoObj.transform.localScale = new Vector3(

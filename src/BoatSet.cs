@@ -30,30 +30,30 @@ public class BoatSet : MonoBehaviour
         myTransform = transform;
 
         // The saved "Boat" index must be 0..2, the length of the catalogue.
-        int i = sControl.gameApi.Data_GetInt("Boat");
-        int f = sControl.gameApi.Data_GetInt("Boat" + i);
-        int h = sControl.gameApi.Ad_GetObj("Boat", i);
+        int boatIndex = sControl.gameApi.Data_GetInt("Boat");
+        int boatStatus = sControl.gameApi.Data_GetInt("Boat" + boatIndex);
+        int boatAdStatus = sControl.gameApi.Ad_GetObj("Boat", boatIndex);
 
         // If both lookups for the saved boat return 0, selection falls back to boat 0 and is
         // stored.
-        if(f + h == 0)
+        if(boatStatus + boatAdStatus == 0)
         {
-            i = 0;
+            boatIndex = 0;
             sControl.gameApi.Data_SetInt("Boat", 0);
         }
 
         boatsDesk = new BoatsDesk();
-        string demoModel = boatsDesk.boats[i].demoModel;
+        string demoModel = boatsDesk.boats[boatIndex].demoModel;
         GameObject boat = Instantiate(Resources.Load(demoModel)) as GameObject;
         boat.transform.SetParent(myTransform, false);
-        boat.name = boatsDesk.boats[i].name;
+        boat.name = boatsDesk.boats[boatIndex].name;
 
         gameObject.name = "Boat";
         rBody = gameObject.AddComponent<Rigidbody>();
 
-        rBody.mass = boatsDesk.boats[i].mass;
-        boatSpeed = boatsDesk.boats[i].boatSpeed;
-        angularSpeed = boatsDesk.boats[i].angularSpeed;
+        rBody.mass = boatsDesk.boats[boatIndex].mass;
+        boatSpeed = boatsDesk.boats[boatIndex].boatSpeed;
+        angularSpeed = boatsDesk.boats[boatIndex].angularSpeed;
 
         MeshCollider col = gameObject.AddComponent<MeshCollider>();
         col.sharedMesh = boat.GetComponent<MeshFilter>().mesh;
@@ -91,7 +91,7 @@ public class BoatSet : MonoBehaviour
         spring.targetPosition = 0.5f;
 
         GameObject wheel1Object = new GameObject();
-        wheel1Object.transform.position = boatsDesk.boats[i].wheel[0];
+        wheel1Object.transform.position = boatsDesk.boats[boatIndex].wheel[0];
         wheel1Object.transform.SetParent(myTransform, false);
         wheel1Object.name = "Wheel1";
         wheel1Object.layer = 8;
@@ -100,7 +100,7 @@ public class BoatSet : MonoBehaviour
         wheel1.radius = 0.25f;
 
         GameObject wheel2Object = new GameObject();
-        wheel2Object.transform.position = boatsDesk.boats[i].wheel[1];
+        wheel2Object.transform.position = boatsDesk.boats[boatIndex].wheel[1];
         wheel2Object.transform.SetParent(myTransform, false);
         wheel2Object.name = "Wheel2";
         wheel2Object.layer = 8;
@@ -109,7 +109,7 @@ public class BoatSet : MonoBehaviour
         wheel2.radius = 0.25f;
 
         GameObject wheel3Object = new GameObject();
-        wheel3Object.transform.position = boatsDesk.boats[i].wheel[2];
+        wheel3Object.transform.position = boatsDesk.boats[boatIndex].wheel[2];
         wheel3Object.transform.SetParent(myTransform, false);
         wheel3Object.name = "Wheel3";
         wheel3Object.layer = 8;
@@ -118,7 +118,7 @@ public class BoatSet : MonoBehaviour
         wheel3.radius = 0.25f;
 
         GameObject wheel4Object = new GameObject();
-        wheel4Object.transform.position = boatsDesk.boats[i].wheel[3];
+        wheel4Object.transform.position = boatsDesk.boats[boatIndex].wheel[3];
         wheel4Object.transform.SetParent(myTransform, false);
         wheel4Object.name = "Wheel4";
         wheel4Object.layer = 8;
@@ -126,7 +126,7 @@ public class BoatSet : MonoBehaviour
         wheel4.suspensionSpring = spring;
         wheel4.radius = 0.25f;
 
-        setBoatSound(boatsDesk.boats[i].engineSound, boatsDesk.boats[i].engineMagnitude);
+        setBoatSound(boatsDesk.boats[boatIndex].engineSound, boatsDesk.boats[boatIndex].engineMagnitude);
     }
 
     /// <summary>

@@ -33,10 +33,9 @@ public class BuoyAnimSet : MonoBehaviour
 
     void FixedUpdate()
     {
-        // Despite the names, these are constants: a steer of 25 degrees and a torque of 200,
-        // scaled by input.
-        float xAxis = 25;
-        float yAxis = 200;
+        // A steer of 25 degrees and a torque of 200, both scaled by input.
+        float wheelRotationAngle = 25;
+        float motorPower = 200;
 
         float speedBoat = 30;
         float speed = 0;
@@ -59,8 +58,8 @@ public class BuoyAnimSet : MonoBehaviour
         // Unlike BoatSet, there is no lower bound, so reverse torque is never cut.
         if (speed < speedBoat)
         {
-            wheel1.motorTorque = yAxis * Input.GetAxis("Vertical");
-            wheel2.motorTorque = yAxis * Input.GetAxis("Vertical");
+            wheel1.motorTorque = motorPower * Input.GetAxis("Vertical");
+            wheel2.motorTorque = motorPower * Input.GetAxis("Vertical");
         }
         else
         {
@@ -68,8 +67,8 @@ public class BuoyAnimSet : MonoBehaviour
             wheel2.motorTorque = 0;
         }
 
-        wheel1.steerAngle = xAxis * -Input.GetAxis("Horizontal");
-        wheel2.steerAngle = xAxis * -Input.GetAxis("Horizontal");
+        wheel1.steerAngle = wheelRotationAngle * -Input.GetAxis("Horizontal");
+        wheel2.steerAngle = wheelRotationAngle * -Input.GetAxis("Horizontal");
     }
 
     void OnEnable()

@@ -67,10 +67,10 @@ public class FishSet : MonoBehaviour {
         // catalogue is reachable and none overflows.
         fishIndex = Random.Range(0, fishesDesk.fishes.Length);
 
-        string FishName = fishesDesk.fishes[fishIndex].demoModel;
+        string demoModel = fishesDesk.fishes[fishIndex].demoModel;
         // The demoModel path must name a prefab under a Resources folder; if it does not, Load
         // returns null and Instantiate throws here.
-        GameObject lowPolyMesh = Instantiate(Resources.Load(FishName)) as GameObject;
+        GameObject lowPolyMesh = Instantiate(Resources.Load(demoModel)) as GameObject;
         lowPolyMesh.transform.SetParent(transform, false);
         lowPolyMesh.name = fishesDesk.fishes[fishIndex].name + " Model";
 

@@ -12,7 +12,7 @@ public class GameUI : MonoBehaviour {
     /// One sonar entry pairs a tracked object with its marker. The name is a tag, "FishPoint" or
     /// "LurePoint", that SetLurePoint uses to find the lure entry.
     /// </summary>
-    private struct PonitForFish
+    private struct PointForFish
     {
         public string name;
         public GameObject fish;
@@ -39,7 +39,7 @@ public class GameUI : MonoBehaviour {
     private Dropdown gameMenu;
     private Button bPlaycombo;
     internal CursorGuiSet cursorSet;
-    private List<PonitForFish> pointArray = new List<PonitForFish>();
+    private List<PointForFish> pointArray = new List<PointForFish>();
     private GameObject caughtIndicator;
     private GameObject caughtIndicatorObj;
 
@@ -224,7 +224,7 @@ public class GameUI : MonoBehaviour {
     {
         // Every marker is destroyed here, the lure's included, so SetLurePoint must run afterwards
         // to put the lure back.
-        foreach (PonitForFish item in pointArray)
+        foreach (PointForFish item in pointArray)
         {
             Destroy(item.marker);
         }
@@ -234,7 +234,7 @@ public class GameUI : MonoBehaviour {
             GameObject marker = Instantiate(fishPoint) as GameObject;
             marker.transform.SetParent(sonarMarkers.transform, false);
 
-            PonitForFish item = new PonitForFish();
+            PointForFish item = new PointForFish();
             item.name = "FishPoint";
             item.fish = fish;
             item.marker = marker;
@@ -245,7 +245,7 @@ public class GameUI : MonoBehaviour {
 
     public void SetLurePoint()
     {
-        foreach (PonitForFish item in pointArray)
+        foreach (PointForFish item in pointArray)
         {
             if (item.name == "LurePoint")
             {
@@ -259,7 +259,7 @@ public class GameUI : MonoBehaviour {
         GameObject marker = Instantiate(lurePoint) as GameObject;
         marker.transform.SetParent(sonarMarkers.transform, false);
 
-        PonitForFish item2 = new PonitForFish();
+        PointForFish item2 = new PointForFish();
         item2.name = "LurePoint";
         // The field named fish holds the bait here.
         item2.fish = sControl.rodSet.bait.gameObject;
@@ -288,7 +288,7 @@ public class GameUI : MonoBehaviour {
         // The whole marker layer turns with the boat's heading.
         sonarMarkers.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, rotation));
 
-        foreach (PonitForFish item in pointArray)
+        foreach (PointForFish item in pointArray)
         {
             // A destroyed fish compares as null. Only one such entry is dropped per frame, because
             // the loop has to stop after Remove; the rest are cleared on later frames.

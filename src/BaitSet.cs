@@ -36,7 +36,7 @@ public class BaitSet : MonoBehaviour {
                 {
                     // A single fish splash while firstSplash is unset or destroyed; ripples stay
                     // off while it exists.
-                    firstSplash = (GameObject)Instantiate(splashFish, new Vector3(transform.position.x, -0.3f, transform.position.z), transform.rotation);
+                    firstSplash = Instantiate(splashFish, new Vector3(transform.position.x, -0.3f, transform.position.z), transform.rotation);
                 }
 
                 if (splashCount == 0 && !firstSplash)

@@ -68,7 +68,7 @@ public class BoatSet : MonoBehaviour
         aSource.volume = 0.45f;
 
 
-        boatCamera = new GameObject().gameObject.AddComponent<Camera>();
+        boatCamera = new GameObject().AddComponent<Camera>();
         // Set with no parent, then parented with worldPositionStays false, so (0, 0.83, 0.6) ends
         // up as a local offset. The wheels below work the same way.
         boatCamera.transform.position = (new Vector3(0f, 0.83f, 0.6f));
@@ -76,7 +76,6 @@ public class BoatSet : MonoBehaviour
         boatCamera.fieldOfView = 60;
         boatCamera.nearClipPlane = 0.1f;
         boatCamera.farClipPlane = 1000;
-        boatCamera.fieldOfView = 60;
         boatCamera.name = "BoatCamera";
         boatCamera.gameObject.AddComponent<AudioListener>();
         boatCamera.gameObject.AddComponent<FlareLayer>();

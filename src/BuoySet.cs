@@ -54,7 +54,7 @@ public class BuoySet : MonoBehaviour
 
         if (!buoyReady)
         {
-            GameObject spashFish = (GameObject)Instantiate(splash, new Vector3(myTransform.position.x, -0.5f, myTransform.position.z), myTransform.rotation);
+            GameObject spashFish = Instantiate(splash, new Vector3(myTransform.position.x, -0.5f, myTransform.position.z), myTransform.rotation);
             spashFish.transform.localScale = new Vector3(3, 3, 3);
             buoyReady = true;
         }

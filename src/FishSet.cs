@@ -196,7 +196,7 @@ public class FishSet : MonoBehaviour {
                 // four times a second while breaching.
                 if (splashCount == 0) {
 
-                    GameObject newSplash = Instantiate (splash, new Vector3 (myTransform.position.x, -0.3f, myTransform.position.z), myTransform.rotation) as GameObject; 
+                    GameObject newSplash = Instantiate (splash, new Vector3 (myTransform.position.x, -0.3f, myTransform.position.z), myTransform.rotation);
                     
                     newSplash.transform.localScale = myTransform.localScale;
 

@@ -55,7 +55,7 @@ public class GameUI : MonoBehaviour {
         // SceneControl must sit on this same GameObject, because SetLang below already reads
         // sControl.gameApi during Awake.
         sControl = transform.GetComponent<SceneControl>();
-        gameUI = GameObject.Find("GameUI").gameObject;
+        gameUI = GameObject.Find("GameUI");
         textDistToFish = gameUI.transform.Find("TextDistToFish").GetComponent<Text>();
         textCost = gameUI.transform.Find("TextCost").GetComponent<Text>();
         textLineTension = gameUI.transform.Find("Tension/TextLineTension").GetComponent<Text>();
@@ -143,7 +143,7 @@ public class GameUI : MonoBehaviour {
             // calls do not stack indicators.
             if (!caughtIndicator)
             {
-                caughtIndicator = (GameObject)Instantiate(caughtIndicatorObj);
+                caughtIndicator = Instantiate(caughtIndicatorObj);
                 caughtIndicator.transform.SetParent(gameUI.transform, false);
             }
             textDistToFish.enabled = true;
@@ -231,7 +231,7 @@ public class GameUI : MonoBehaviour {
         pointArray.Clear();
         foreach (GameObject fish in fArray)
         {
-            GameObject marker = Instantiate(fishPoint) as GameObject;
+            GameObject marker = Instantiate(fishPoint);
             marker.transform.SetParent(sonarMarkers.transform, false);
 
             PointForFish item = new PointForFish();
@@ -256,7 +256,7 @@ public class GameUI : MonoBehaviour {
                 break;
             }
         }
-        GameObject marker = Instantiate(lurePoint) as GameObject;
+        GameObject marker = Instantiate(lurePoint);
         marker.transform.SetParent(sonarMarkers.transform, false);
 
         PointForFish item2 = new PointForFish();
@@ -277,8 +277,7 @@ public class GameUI : MonoBehaviour {
     {
         // Tension runs on a 0 to 100 scale, so 45 fills 0.45 of the bar. fillAmount is clamped to
         // 0..1, so 130 shows a full bar.
-        float value = (valueLineTension / 100);
-        tensionBar.fillAmount = value;
+        tensionBar.fillAmount = valueLineTension / 100;
     }
 
     private void SonarMove()

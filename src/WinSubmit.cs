@@ -51,10 +51,8 @@ public class WinSubmit : MonoBehaviour {
 		bCancel.GetComponentInChildren<Text>().text = langCancel;
 		bSubmit.GetComponentInChildren<Text>().text = langSubmit;
 		textSubmitHolder.text = langEnterName;
-		var x = gameObject.transform.Find("TScore");
-		x.GetComponent<Text>().text = langTotalWeight;
-		x = gameObject.transform.Find("TPlayerName");
-		x.GetComponent<Text>().text = langPlayerName;
+		gameObject.transform.Find("TScore").GetComponent<Text>().text = langTotalWeight;
+		gameObject.transform.Find("TPlayerName").GetComponent<Text>().text = langPlayerName;
 
 		InitView();
 	}

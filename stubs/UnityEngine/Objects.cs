@@ -54,7 +54,6 @@ namespace UnityEngine
         }
 
         public Transform transform => transformComponent;
-        public GameObject gameObject => this;
         public bool activeSelf => activeFlag;
         internal bool activeInHierarchy => activeFlag && (transformComponent.parentTransform == null || transformComponent.parentTransform.gameObject.activeInHierarchy);
 

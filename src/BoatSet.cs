@@ -246,8 +246,6 @@ public class BoatSet : MonoBehaviour
 
         RaycastHit hit;
         Vector3 directionForward = myTransform.position;
-        directionForward += new Vector3();
-        directionForward += new Vector3();
         // The probe length is boatSpeed / 4: 5 units for boat 1, 15 for boat 3.
         float distFront = speedBoat / 4;
 

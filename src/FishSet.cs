@@ -443,9 +443,6 @@ public class FishSet : MonoBehaviour {
         float dist = 2f * myTransform.localScale.x;
         Vector3 source = myTransform.position;
 
-        source += new Vector3 (0, 0, 0);
-        source += new Vector3 (0, 0, 0);
-
         // Diagonal rays point 30 degrees either side of forward around the fish's own up axis.
         Vector3 fish_right = Quaternion.AngleAxis (angleRay, myTransform.up) * myTransform.forward;
         Vector3 fish_left = Quaternion.AngleAxis (-angleRay, myTransform.up) * myTransform.forward;

@@ -34,8 +34,7 @@ public class FishSetTemp : MonoBehaviour {
         fishEnvelope = new FishEnvelope ();
 
         rFish = gameObject.GetComponent<Rigidbody>();
-        // Multiplying by 1 keeps the same form as FishSet at a fixed scale of 1.
-        centerOfMassCalc = new Vector3 (centerOfMass.x * 1f, centerOfMass.y * 1f, centerOfMass.z * 1f);
+        centerOfMassCalc = centerOfMass;
         rFish.centerOfMass = centerOfMassCalc;
         // Starts at full drag so the fish does not sink before Buoyancy runs.
         rFish.drag = buoyancy;
@@ -160,9 +159,6 @@ public class FishSetTemp : MonoBehaviour {
         // looks ahead.
         float dist = 2f * transform.localScale.x;
         Vector3 source = transform.position;
-
-        source += new Vector3 (0, 0, 0);
-        source += new Vector3 (0, 0, 0);
 
         Vector3 fish_right = Quaternion.AngleAxis (angleRay, transform.up) * transform.forward;
         Vector3 fish_left = Quaternion.AngleAxis (-angleRay, transform.up) * transform.forward;

@@ -70,7 +70,7 @@ public class RodSet : MonoBehaviour
         bait.SetParent(thisRod.transform, false);
         bait.name = "Bait";
         Rigidbody baitRigidbody = bait.gameObject.AddComponent<Rigidbody>();
-        BaitSet setBait = bait.gameObject.AddComponent<BaitSet>();
+        bait.gameObject.AddComponent<BaitSet>();
         SphereCollider baitSphere = bait.gameObject.AddComponent<SphereCollider>();
         baitRigidbody.isKinematic = false;
         baitSphere.radius = 0.1f;

@@ -108,7 +108,7 @@ public class IslandTests : IslandTest
         Assert.Null(GameObject.Find("CursorGui"));
         Assert.True(Rod.fishingState);
         Player.Wait(3);
-        Vector3 bait = Rod.bait.position, toward = scene.boat.transform.forward;
+        Vector3 bait = Rod.bait.position;
         Assert.True(bait.y < 0);
         Assert.True(Vector3.Distance(bait, home) > 2);
         Assert.NotNull(GameObject.Find("SplashFish(Clone)"));
